@@ -3,13 +3,9 @@ using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
 using Dapper;
 using DAL.Workflow.Entities.AdministrativeRequests;
-using DAL.Workflow.Repositories.AdministrativeRequests;
 using Models.Workflow.AdministrativeRequests.Dto;
-using Models.Workflow.CommonEnums;
-using SharedKernel.Global;
 using SST.Dapper;
 using SST.ExtensionMethods.Paging;
-using SST.ExtensionMethods.Response;
 using System;
 using System.Data.SqlClient;
 using System.Threading.Tasks;
@@ -19,7 +15,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
     /// <summary>
     /// Exposes overtime requests to the workflow grid as a paged, searchable list.
     /// </summary>
-    public class OverTimeRequestAppService : WFCommonRequestFunctions, IOverTimeRequestAppService, ILogData, ISendMailData
+    public partial class OverTimeRequestAppService : WFCommonRequestFunctions, IOverTimeRequestAppService, ILogData, ISendMailData
     {
         public async Task<PagingResult<OverTimeRequestGridDto>> GetAll(AppQueryRequest<string> _AppQueryRequest)
         {
@@ -40,7 +36,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             // Paging, search and translation are all driven by the query object; only the view
             // named here is read, so it must expose the two search columns under the table name
             // prefix.
-            return await GPaging(_QueryObject);
+            return await GPaging<OverTimeRequestGridDto>(_QueryObject);
 		}
     
     }

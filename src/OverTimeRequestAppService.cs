@@ -5,14 +5,9 @@ using Models.Workflow;
 using Models.Workflow.AdministrativeRequests;
 using Models.Workflow.AdministrativeRequests.Dto;
 using Newtonsoft.Json;
-using DALTATO.ArchitectureBase.Tokens;
-using DALTATO.ExtensionMethods.Constants;
 using DALTATO.ExtensionMethods.Extensions.System;
 using DALTATO.ExtensionMethods.Extensions.System.Linq;
 using DALTATO.ExtensionMethods.Paging;
-using DALTATO.ExtensionMethods.Utilities;
-using DALTATO.SharedKernel;
-using DALTATO.SharedKernel.Locking;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
@@ -27,6 +22,10 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         _IAppServices.ISendMailData
 
     {
+        public OverTimeRequestAppService(WorkflowDbContext context, IMapper mapper) : base(context, mapper)
+        {
+        }
+
         /// <summary>
         /// Returns one page of overtime requests matching the search, highest Id first, mapped to
         /// grid rows. Every filter is optional, so a search with every filter left off returns all
@@ -61,10 +60,10 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                     (r.BaseRequest.RequesterId == search.CreatedById || search.CreatedById == -1) &&
                     (r.BaseRequest.LastModifiedById == search.LastModifiedById || search.LastModifiedById == -1)
                 )
+                .OrderByDescending(p => p.Id)
                 .Select(
                     p => _mapper.Map<OverTimeRequestGridDto>(p)
                 )
-                .OrderByDescending(p => p.Id)
                 .ToPagingAsync(search);
         }
         

@@ -1,0 +1,1 @@
+SELECT OverTimeRequest_mstTbl.* FROM OverTimeRequests OverTimeRequest_mstTbl
