@@ -47,7 +47,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 .Include(r => r.BaseRequest.Requester)
                 .Include(r => r.BaseRequest.Status)
                 .Where(r =>
-                    (search.Id == -1 || r.BaseRequest.RequesterId == search.Id) &&
+                    (search.Id == -1 || r.Id == search.Id) &&
                     (string.IsNullOrEmpty(search.BarCode) || r.BaseRequest.BarCode == search.BarCode) &&
                     (search.NationalIdOrIqamaNumber == "-1" || r.Employee.NationalId == search.NationalIdOrIqamaNumber) &&
                     (search.RequestDateFrom == null || r.BaseRequest.RequestDate >= search.RequestDateFrom) &&

@@ -24,7 +24,6 @@ namespace BLL.Workflow.AppServices
 		public IStringLocalizer Localizer { get; set; }
 		public bool TranslateText { get; set; }
 
-		// Searches the view in SqlView[0].sql, pages, then maps the two search columns.
 		protected async Task<PagingResult<T>> GPaging<T>(QueryObject query)
 		{
 			var request = query.AppQueryRequest;

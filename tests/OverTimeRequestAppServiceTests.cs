@@ -40,6 +40,7 @@ public class OverTimeRequestSearchTests
 		Assert.Equal(2, result.TotalCount);
 		Assert.Equal(3, Assert.Single(result.Items).Id);
 		Assert.Equal("Bob", result.Items[0].EmployeeName);
+		Assert.Equal(2, Assert.Single((await Service().GetOverTimeRequestsPagingAsync(new() { Id = 2 })).Items).Id);
 	}
 
 	[Fact]
